@@ -106,7 +106,7 @@ public static class Program {
 		if(cam)
 			Console.WriteLine("background " + cam.backgroundColor);
 		foreach(GameObject go in Engine.objects.Where(o => o.activeInHierarchy))
-			Console.WriteLine("  " + go.name + " " + go.transform.position
+			Console.WriteLine("  " + go.name + " " + go.transform.position + (go.transform.eulerAngles.magnitude > 0 ? " rot " + go.transform.eulerAngles : "")
 				+ string.Concat(go.components.Select(c => c.Show()).Where(s => s != null).Select(s => " | " + s)));
 		foreach(string label in GUI.labels)
 			Console.WriteLine("label \"" + label + "\"");
