@@ -83,6 +83,7 @@ public static class Program {
 
 	// A button or slider: the first active script with that public method.
 	static void Click(string method, object[] args) {
+		Engine.StartDue();
 		foreach(MonoBehaviour b in Engine.All<MonoBehaviour>().Where(Engine.Live)) {
 			MethodInfo m = b.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly);
 			if(m != null && m.GetParameters().Length == args.Length) {

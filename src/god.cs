@@ -48,6 +48,7 @@ public class god : MonoBehaviour {
 
 	public bool canPlay;
 	float deltaTime;
+	bool showFPS;
 
 	public bool delPP;
 
@@ -241,9 +242,16 @@ public class god : MonoBehaviour {
 		return theString;
 	}
 
+	// Turns the frame-rate text on and off; OnGUI draws it while it is on.
 	public void FPS() {
+		showFPS = !showFPS;
+	}
+
+	void OnGUI() {
+		if(!showFPS)
+			return;
 		float fps = 1.0f/deltaTime;
 		string text = string.Format("{0:0.} fps", fps);
-		text = string.Format("{0:0.} fps", fps);
+		GUI.Label(new Rect(10, 10, 100, 20), text);
 	}
 }

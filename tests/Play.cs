@@ -16,26 +16,22 @@ public static class Play {
 
 	// Boots the host again, as a restart would, keeping PlayerPrefs.
 	public static string Run(string scene, params string[] commands) {
-		TextWriter before = Console.Out;
-		StringWriter output = new StringWriter();
-		Console.SetOut(output);
-		try {
-			Program.Boot(scene);
-			More(commands);
-		}
-		finally {
-			Console.SetOut(before);
-		}
-		return output.ToString();
+		return Printed(() => Program.Boot(scene)) + More(commands);
 	}
 
 	public static string More(params string[] commands) {
+		return Printed(() => {
+			foreach(string c in commands)
+				Program.Run(c);
+		});
+	}
+
+	static string Printed(Action run) {
 		TextWriter before = Console.Out;
 		StringWriter output = new StringWriter();
 		Console.SetOut(output);
 		try {
-			foreach(string c in commands)
-				Program.Run(c);
+			run();
 		}
 		finally {
 			Console.SetOut(before);

@@ -51,11 +51,7 @@ namespace UnityEngine {
 		}
 
 		public static void Frame() {
-			foreach(MonoBehaviour b in Behaviours())
-				if(!b.started && Live(b)) {
-					b.started = true;
-					Send(b, "Start");
-				}
+			StartDue();
 			Run("FixedUpdate");
 			Physics.Step();
 			Run("Update");
@@ -70,6 +66,15 @@ namespace UnityEngine {
 				Load(index);
 			}
 			Input.EndFrame();
+		}
+
+		// Start runs once, before a component's first Update or a click on it.
+		internal static void StartDue() {
+			foreach(MonoBehaviour b in Behaviours())
+				if(!b.started && Live(b)) {
+					b.started = true;
+					Send(b, "Start");
+				}
 		}
 
 		internal static GameObject Instantiate(GameObject prefab) {
