@@ -19,9 +19,8 @@ public class ScreenRecorder : MonoBehaviour
 
     private void Update()
     {
-        // Captures run from 0 through maxFrames inclusive, so maxFrames 3 writes four files before
-        // quitting.
-        if (shotCount <= maxFrames)
+        // Captures run from 0 to maxFrames - 1, so maxFrames 3 writes three files before quitting.
+        if (shotCount < maxFrames)
         {
             // 立即截图
             Application.CaptureScreenshot(
