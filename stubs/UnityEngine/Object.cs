@@ -26,10 +26,9 @@ namespace UnityEngine {
 		}
 
 		public static void Destroy(Object o) {
+			// The object goes at the end of the frame.
 			if(o is GameObject)
 				Engine.doomed.Add((GameObject)o);
-			else if(o is Component)
-				Engine.doomed.Add(((Component)o).gameObject);
 		}
 
 		public static void DontDestroyOnLoad(Object o) {
