@@ -70,7 +70,7 @@ namespace UnityEngine {
 
 		// Start runs once, before a component's first Update or a click on it.
 		internal static void StartDue() {
-			foreach(MonoBehaviour b in Behaviours())
+			foreach(MonoBehaviour b in All<MonoBehaviour>())
 				if(!b.started && Live(b)) {
 					b.started = true;
 					Send(b, "Start");
@@ -120,12 +120,8 @@ namespace UnityEngine {
 			return objects.SelectMany(o => o.components).OfType<T>().ToList();
 		}
 
-		static List<MonoBehaviour> Behaviours() {
-			return All<MonoBehaviour>();
-		}
-
 		static void Run(string message) {
-			foreach(MonoBehaviour b in Behaviours())
+			foreach(MonoBehaviour b in All<MonoBehaviour>())
 				if(b.started && Live(b))
 					Send(b, message);
 		}
