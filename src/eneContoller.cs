@@ -93,7 +93,7 @@ public class eneContoller : MonoBehaviour {
 			eneType = UnityEngine.Random.Range(1, 3);
 		}
 
-		if (which.difficulty1 > 2) {
+		if (which.difficulty1 >= 2) {
 			eneType = UnityEngine.Random.Range(1, 4);
 		}
 
@@ -188,8 +188,8 @@ public class eneContoller : MonoBehaviour {
 
 		//Shuffle Rendering:
 		if (sun.showdown == false && engaged == false) {
-			// Renderer.materials returns a new array, so the edited array must be assigned back.
-			Material[] mats = rend.materials;
+			// Renderer.sharedMaterials returns a new array, so the edited array must be assigned back.
+			Material[] mats = rend.sharedMaterials;
 			mats[0] = theMaterial;
 			mats[1] = skinMaterial;
 			mats[2] = eyeMaterial;
@@ -204,21 +204,21 @@ public class eneContoller : MonoBehaviour {
 			hearts[1].enabled = false;
 
 			if (dead == false) {
-				Material[] mats = rend.materials;
+				Material[] mats = rend.sharedMaterials;
 				mats[0] = showMaterial;
 				// During a showdown all three slots use the same material.
 				mats[1] = mats[0];
 				mats[2] = mats[0];
 				rend.materials = mats;
 			} else {
-				Material[] mats = rend.materials;
+				Material[] mats = rend.sharedMaterials;
 				mats[0] = selMaterial;
 				mats[1] = mats[0];
 				mats[2] = mats[0];
 				rend.materials = mats;
 			}
 		} else if (sun.showdown == true && engaged == true) {
-			Material[] mats = rend.materials;
+			Material[] mats = rend.sharedMaterials;
 			mats[0] = selMaterial;
 			mats[1] = mats[0];
 			mats[2] = mats[0];

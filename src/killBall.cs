@@ -22,9 +22,9 @@ public class killBall : MonoBehaviour {
 		
 		bool found = Physics.Raycast(ray, out hit, 50);
 		
-		// Lerp at 0.3 per physics step trails the pointer; with no raycast hit, hit.point is the
-		// zero vector.
-		transform.position = Vector3.Lerp(transform.position, new Vector3(hit.point.x, hit.point.y, -8.24f), 0.3f);
+		// Lerp at 0.3 per physics step trails the pointer; with no raycast hit, it stays put.
+		if(found)
+			transform.position = Vector3.Lerp(transform.position, new Vector3(hit.point.x, hit.point.y, -8.24f), 0.3f);
 		
 		// The ball exists only while the button is held.
 		if(Input.GetMouseButton(0) == false)

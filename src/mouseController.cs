@@ -91,15 +91,15 @@ public class mouseController : MonoBehaviour {
 
 				float aniTimerMax = 0.1f;
 
-				// The screen x is shifted by 650 before it is compared with the player's world x.
-				// At exactly equal values neither branch runs and killAni keeps its old value.
-				if(Input.mousePosition.x - 650 > playy.transform.position.x)
+				// The release point is compared with the player's point on screen. At exactly equal
+				// values neither branch runs and killAni keeps its old value.
+				if(Input.mousePosition.x > cam.WorldToScreenPoint(playy.transform.position).x)
 				{
 					sun.killAni = 1;
 					sun.killAniTimer = aniTimerMax;
 				}
 
-				if(Input.mousePosition.x - 650 < playy.transform.position.x)
+				if(Input.mousePosition.x < cam.WorldToScreenPoint(playy.transform.position).x)
 				{
 					sun.killAni = -1;
 					sun.killAniTimer = aniTimerMax;

@@ -41,9 +41,9 @@ public class playerControls : MonoBehaviour {
 		if(sun.showdown == true)											//Set shader based on showdown and then the sitting bool.
 		{																	//Indexes within the materials change.
 
-			// Renderer.materials returns a copy. Changes only apply when the whole array is
+			// Renderer.sharedMaterials returns a copy. Changes only apply when the whole array is
 			// assigned back.
-			Material[] mats = rend.materials;
+			Material[] mats = rend.sharedMaterials;
 			
 			// A showdown renders all three slots with one material.
 			mats[0] = showMaterial;
@@ -55,7 +55,7 @@ public class playerControls : MonoBehaviour {
 		}else if(sun.showdown == false && sun.sitting == false && sun.gameOver == false)
 		{
 			
-			Material[] mats = rend.materials;
+			Material[] mats = rend.sharedMaterials;
 			
 			mats[0] = defMaterial;
 			mats[1] = skinMaterial;
@@ -69,7 +69,7 @@ public class playerControls : MonoBehaviour {
 			if(sun.sitting == true || sun.gameOver == true)
 			{
 				
-				Material[] mats = rend.materials;
+				Material[] mats = rend.sharedMaterials;
 				
 				mats[0] = defMaterial;
 				mats[1] = skinMaterial;
@@ -104,7 +104,7 @@ public class playerControls : MonoBehaviour {
 			
 			// This edits only the copied array and never assigns it back to rend.materials, so it
 			// has no visible effect.
-			Material[] mats = rend.materials;
+			Material[] mats = rend.sharedMaterials;
 
 			mats[2] = eyeMaterial;
 			

@@ -46,7 +46,7 @@ public class playerTrailerControls : MonoBehaviour {
 		{																	//Indexes within the materials change.
 
 			// Only slots 0 and 1 follow showdown here. Slot 2 is left to the eyeOpen block below.
-			Material[] mats = rend[2].materials;
+			Material[] mats = rend[2].sharedMaterials;
 			
 			mats[0] = showMaterial;
 			mats[1] = mats[0];
@@ -55,7 +55,7 @@ public class playerTrailerControls : MonoBehaviour {
 		}else if(sun.showdown == false && sun.sitting == false && sun.gameOver == false)
 		{
 			
-			Material[] mats = rend[2].materials;
+			Material[] mats = rend[2].sharedMaterials;
 			
 			mats[0] = defMaterial;
 			mats[1] = skinMaterial;
@@ -66,7 +66,7 @@ public class playerTrailerControls : MonoBehaviour {
 			if(sun.sitting == true || sun.gameOver == true)
 			{
 				
-				Material[] mats = rend[2].materials;
+				Material[] mats = rend[2].sharedMaterials;
 				
 				mats[0] = defMaterial;
 				mats[1] = skinMaterial;
@@ -97,7 +97,7 @@ public class playerTrailerControls : MonoBehaviour {
 		if(eyeOpen == true)											//Set eye material based on the eyeOpen bool.
 		{
 			
-			Material[] mats = rend[2].materials;
+			Material[] mats = rend[2].sharedMaterials;
 			
 			mats[2] = eyeMaterial;
 
@@ -105,7 +105,7 @@ public class playerTrailerControls : MonoBehaviour {
 			
 		}else
 		{
-			Material[] mats = rend[2].materials;
+			Material[] mats = rend[2].sharedMaterials;
 			
 			mats[2] = eCloseMaterial;
 			

@@ -70,6 +70,25 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void AShowdownReleasedLeftOfAnOffCentreHeroThrowsLeft() {
+		Play.Fresh("game", "place Player 1 0.5 -8", "press 800 700", "drag 740 700");
+		Assert.True(Play.Sun.showdown);
+		Play.More("release");
+		Assert.Equal(-1, Play.Sun.killAni);
+	}
+
+	[Fact]
+	public void TheHeroAndEnemiesMakeNoNewMaterialsEachFrame() {
+		Play.Fresh("game", "frames 200", "set Terrain gameController timer 1000", "set Terrain gameController cookieTimer 1000", "frames 2");
+		int copies = Renderer.copies;
+		Play.More("frames 5", "set GOD(Clone) god showdown true", "frames 5", "set GOD(Clone) god showdown false");
+		Swipe(650, 600, 650, 400);
+		Play.More("frames 5");
+		Assert.True(Play.Sun.sitting);
+		Assert.Equal(copies, Renderer.copies);
+	}
+
+	[Fact]
 	public void HoldingTooLongOnAnEnemyEndsTheEngagementWithoutAKill() {
 		Play.Fresh("game", "frames 200");
 		GameObject ene = First("Baddy(Clone)");

@@ -5,7 +5,7 @@ using Xunit;
 
 public class TrailerTests {
 	static Material[] Body() {
-		return GameObject.Find("Body").GetComponent<Renderer>().materials;
+		return GameObject.Find("Body").GetComponent<Renderer>().sharedMaterials;
 	}
 
 	static float Alpha(string sprite) {
@@ -26,10 +26,12 @@ public class TrailerTests {
 	public void QFlipsTheHeroEyeMaterial() {
 		Play.Fresh("trailer", "set Screen Recorder ScreenRecorder maxFrames 100");
 		Assert.Equal("eyeClosedUV", Body()[2].name);
+		int copies = Renderer.copies;
 		Play.More("key Q", "frames 1");
 		Assert.Equal("eyeUV", Body()[2].name);
 		Play.More("key Q", "frames 1");
 		Assert.Equal("eyeClosedUV", Body()[2].name);
+		Assert.Equal(copies, Renderer.copies);
 	}
 
 	[Fact]

@@ -47,6 +47,11 @@ namespace UnityEngine {
 			Vector3 at = transform.position;
 			return new Ray { origin = new Vector3(at.x + (p.x - 650) / 100, at.y + (p.y - 400) / 100, at.z), direction = new Vector3(0, 0, 1) };
 		}
+
+		public Vector3 WorldToScreenPoint(Vector3 p) {
+			Vector3 at = transform.position;
+			return new Vector3(650 + (p.x - at.x) * 100, 400 + (p.y - at.y) * 100, p.z - at.z);
+		}
 	}
 
 	public static class Physics {

@@ -8,6 +8,7 @@ using System.Linq;
 namespace UnityEngine {
 	public class Material : Object {
 		public Color color = Color.white;
+		internal Renderer owner;		// set on a renderer's own copy
 
 		public Material(string name) {
 			this.name = name;
@@ -36,26 +37,40 @@ namespace UnityEngine {
 
 	public class Renderer : Behaviour {
 		Material[] mats = new Material[0];
-		Material own;
 
-		// The getter gives a copy: a change shows only once the array is set back.
+		// Copies made by the getters below; the engine keeps each until it is destroyed.
+		internal static int copies;
+
+		// The getter gives this renderer its own copy of each material, as the engine does, and a
+		// new array: a change shows only once the array is set back.
 		public Material[] materials {
-			get { return (Material[])mats.Clone(); }
+			get {
+				for(int i = 0; i < mats.Length; i++)
+					mats[i] = Own(mats[i]);
+				return (Material[])mats.Clone();
+			}
 			set { mats = (Material[])value.Clone(); }
+		}
+
+		public Material[] sharedMaterials {
+			get { return (Material[])mats.Clone(); }
 		}
 
 		// The getter gives this renderer its own copy of the first material.
 		public Material material {
-			get {
-				if(mats[0] != own)
-					mats[0] = own = new Material(mats[0]);
-				return own;
-			}
+			get { return mats[0] = Own(mats[0]); }
 			set { mats[0] = value; }
 		}
 
+		Material Own(Material m) {
+			if(!m || m.owner == this)
+				return m;
+			copies++;
+			return new Material(m) { owner = this };
+		}
+
 		internal override string Show() {
-			return (enabled ? "" : "hidden ") + "[" + string.Join(", ", mats.Select(m => m.ToString())) + "]";
+			return (enabled ? "" : "hidden ") + "[" + string.Join(", ", mats.Select(m => m ? m.ToString() : "none")) + "]";
 		}
 	}
 
