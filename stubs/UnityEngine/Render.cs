@@ -63,14 +63,14 @@ namespace UnityEngine {
 		}
 
 		Material Own(Material m) {
-			if(!m || m.owner == this)
+			if(m.owner == this)
 				return m;
 			copies++;
 			return new Material(m) { owner = this };
 		}
 
 		internal override string Show() {
-			return (enabled ? "" : "hidden ") + "[" + string.Join(", ", mats.Select(m => m ? m.ToString() : "none")) + "]";
+			return (enabled ? "" : "hidden ") + "[" + string.Join(", ", mats.Select(m => m.ToString())) + "]";
 		}
 	}
 
