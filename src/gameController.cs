@@ -38,11 +38,11 @@ public class gameController : MonoBehaviour {
 		// The first enemy comes after 1 to 2 seconds and the first cookie after 1 to 11 seconds.
 		timer = Random.value * 1f + 1f;
 		cookieTimer = Random.value * 10f + 1f;
-		var player = GameObject.FindGameObjectWithTag("GOD");
-		sun = player.GetComponent<god>();
-		addy = player.GetComponent<GoogleMobileAdsDemoScript>();
+		GameObject deity = GameObject.FindGameObjectWithTag("GOD");
+		sun = deity.GetComponent<god>();
+		addy = deity.GetComponent<GoogleMobileAdsDemoScript>();
 
-		mouseController clickMe = gameObject.AddComponent<mouseController>();
+		gameObject.AddComponent<mouseController>();
 		defMaterial = (Material)Resources.Load("Hero Tunic", typeof(Material));
 		sun.canPlay = true;
 		addy.LoadInterstitial();
