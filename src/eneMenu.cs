@@ -25,7 +25,7 @@ public class eneMenu : MonoBehaviour {
 	void Update () {
 		// Moves 0.02 per frame and is destroyed once past x = ±5 on its side.
 		self.MovePosition (transform.position + transform.forward * (0.02f * dir));
-		transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y, (float)(dir * -1));
+		transform.localScale = new Vector3(transform.localScale.x, transform.localScale.y, dir * -1);
 
 		if (dir == -1) {
 			if (transform.position.x < -5f) {
